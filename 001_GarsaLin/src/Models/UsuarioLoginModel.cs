@@ -1,0 +1,11 @@
+using SQLite;
+
+namespace GarsaLin.Models
+{
+	public class UsuarioLoginModel
+	{
+		[PrimaryKey]
+		public string Usuario { get; set; }
+		public string Senha { get; set; }
+	}
+}

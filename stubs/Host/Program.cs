@@ -12,9 +12,10 @@ string line;
 while ((line = Console.ReadLine()) != null)
 {
 	var parts = line.Trim().Split(' ', 2);
+	var items = Platform.Items();
 	if (parts[0] == "resume")
 		app.SendResume();
-	else if (int.TryParse(parts[0], out var n) && n >= 1 && n <= Platform.Items().Count)
-		Platform.Act(Platform.Items()[n - 1], parts.Length > 1 ? parts[1] : null);
+	else if (int.TryParse(parts[0], out var n) && n >= 1 && n <= items.Count)
+		Platform.Act(items[n - 1], parts.Length > 1 ? parts[1] : null);
 	Platform.Print();
 }

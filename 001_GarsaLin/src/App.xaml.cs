@@ -50,12 +50,12 @@ namespace GarsaLin
 			if(MainPage.GetType() == typeof(MasterPageView))
 			{
 				await _popupManager.LoadingPopup ("Carregando...");
-				CheckLogin();
+				await CheckLogin();
 				_popupManager.ClosePopup ();
 			} 
 		}
 
-		private async void CheckLogin()
+		private async System.Threading.Tasks.Task CheckLogin()
 		{
 			int result = await 	_httpClientHelper.ValidarSession();
 			// Zero means the session is invalid; the user returns to selection and the stored

@@ -88,8 +88,8 @@ public class AppTests
 	}
 
 	[Theory]
-	[InlineData("http://x/a.xlsx", "https://view.officeapps.live.com/op/view.aspx?src=http://x/a.xlsx")]
-	[InlineData("http://x/a.txt", "https://docs.google.com/a/vendor.example/viewer?url=http://x/a.txt")]
+	[InlineData("http://x/a.xlsx", "https://view.officeapps.live.com/op/view.aspx?src=http%3A%2F%2Fx%2Fa.xlsx")]
+	[InlineData("http://x/a?b&c", "https://docs.google.com/a/vendor.example/viewer?url=http%3A%2F%2Fx%2Fa%3Fb%26c")]
 	[InlineData("http://x/a.pdf", null)]
 	public void PdfViewerPicksViewer(string url, string source)
 	{
@@ -133,6 +133,7 @@ public class AppTests
 		var app = await OpenSavedUser();
 		var client = DependencyService.Get<HttpClientHelper>();
 		app.SendResume();
+		Assert.NotSame(app.MainPage, Platform.Top);
 		await Task.Delay(1000);
 		Assert.Same(app.MainPage, Platform.Top);
 		Assert.IsType<MasterPageView>(app.MainPage);

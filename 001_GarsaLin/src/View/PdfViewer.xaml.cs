@@ -18,7 +18,7 @@ namespace GarsaLin.View
             string termino = System.IO.Path.GetExtension(url);
             if (termino == ".doc" || termino == ".docx" || termino == ".ppt" || termino == ".pptx" || termino == ".xls" || termino == ".xlsx")
             {
-                PdfwebView.Source = "https://view.officeapps.live.com/op/view.aspx?src=" + url;
+                PdfwebView.Source = "https://view.officeapps.live.com/op/view.aspx?src=" + Uri.EscapeDataString(url);
 
             }
             else if(termino == ".pdf")
@@ -30,7 +30,7 @@ namespace GarsaLin.View
             }
             else
             {
-                PdfwebView.Source = "https://docs.google.com/a/vendor.example/viewer?url=" + url;
+                PdfwebView.Source = "https://docs.google.com/a/vendor.example/viewer?url=" + Uri.EscapeDataString(url);
             }
                    
         }

@@ -134,8 +134,7 @@ public class AppTests
 		var client = DependencyService.Get<HttpClientHelper>();
 		app.SendResume();
 		Assert.NotSame(app.MainPage, Platform.Top);
-		await Task.Delay(1000);
-		Assert.Same(app.MainPage, Platform.Top);
+		await Until(() => app.MainPage == Platform.Top);
 		Assert.IsType<MasterPageView>(app.MainPage);
 		client.Session = "desconhecida";
 		app.SendResume();

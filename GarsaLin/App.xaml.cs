@@ -30,8 +30,7 @@ namespace GarsaLin
 
 		private void StartDatabases()
 		{
-			var connection = DatabaseHelper.GetConnection();
-			connection.CreateTable<UsuarioLoginModel>();
+			DatabaseHelper.GetConnection().CreateTable<UsuarioLoginModel>();
 		}
 
 		protected override void OnStart ()
@@ -62,8 +61,7 @@ namespace GarsaLin
 			// session is cleared.
 			if(result.Equals(0))
 			{
-				var selecionarUsuario = new SelecionarUsuario();
-				MainPage = selecionarUsuario;
+				MainPage = new SelecionarUsuario();
 				_httpClientHelper.Session = "";
 			}
 		}
